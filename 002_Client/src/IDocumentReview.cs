@@ -1,0 +1,14 @@
+#pragma warning disable 1591
+
+[System.ServiceModel.ServiceContractAttribute(ConfigurationName="IDocumentReview")]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+public interface IDocumentReview {
+    
+    [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IDocumentReview/CreateTicket", ReplyAction="http://tempuri.org/IDocumentReview/CreateTicketResponse")]
+    CreateTicketResponse CreateTicket(CreateTicketRequest request);
+    
+    [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="http://tempuri.org/IDocumentReview/UpdateTicket")]
+    void UpdateTicket(string action, string comment, int id);
+}
+
+#pragma warning restore 1591
