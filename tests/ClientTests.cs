@@ -9,13 +9,14 @@ using Xunit;
 
 public class ClientTests
 {
-    // Opened before the first Form, so that WCF does not dispatch to a window's synchronization context.
+    // One stand-in service for the whole class, opened as its Main opens it.
     static readonly ServiceHost Host = DocumentReviewService.Program.Open();
     static readonly StringWriter ServiceConsole = new StringWriter();
 
     static ClientTests()
     {
         Console.SetOut(ServiceConsole);
+        // As Program does: Mono's HTTP client would otherwise resume on the blocked window's thread.
         WindowsFormsSynchronizationContext.AutoInstall = false;
     }
 

@@ -77,10 +77,10 @@ namespace System.Activities
             Dictionary<string, object> outputs = new Dictionary<string, object>();
             foreach (var property in activity.GetType().GetProperties())
             {
-                object argument = property.GetValue(activity);
-                if (argument != null && context.Values.ContainsKey(argument))
+                object argument = property.GetValue(activity), value;
+                if (argument != null && context.Values.TryGetValue(argument, out value))
                 {
-                    outputs[property.Name] = context.Values[argument];
+                    outputs[property.Name] = value;
                 }
             }
             return outputs;
