@@ -122,12 +122,13 @@ namespace Client
         void LoadTaskList()
         {
             // Each call builds a new channel factory and proxy against the fixed local endpoint;
-            // neither is closed here.
+            // closing the factory closes the proxy too.
             ChannelFactory<ICommonService> factory = new ChannelFactory<ICommonService>(new BasicHttpBinding(), new EndpointAddress("http://localhost:8080/Common"));
 
             ICommonService proxy = factory.CreateChannel();
 
             int[] ids = proxy.GetTicketIds();
+            factory.Close();
 
             // Items are appended without clearing, so calling this again would list existing ids
             // twice.
@@ -141,6 +142,7 @@ namespace Client
             DocumentReviewClient client = new DocumentReviewClient();
             // The response value is nullable; a null is added to the list as an item as shown.
             int? i = client.CreateTicket();
+            client.Close();
             this.lstTickets.Items.Add(i);
 
         }
@@ -166,6 +168,7 @@ namespace Client
                 // The operation is one-way, so no result or service fault comes back to confirm
                 // the decision.
                 client.UpdateTicket(action, comment, id);
+                client.Close();
             }
         }
 
